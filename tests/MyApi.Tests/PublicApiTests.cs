@@ -1,7 +1,6 @@
 using System.Net;
 using System.Net.Http.Json;
 using MyApi.Dtos;
-using MyApi.Enums;
 using MyApi.Helpers;
 using MyApi.Models;
 
@@ -140,41 +139,37 @@ public class PublicApiTests
         Assert.Equal(string.Empty, unfinanced.Financement.Bailleur.Id);
     }
 
+    private async Task AssertStatus(HttpStatusCode expected, params string[] paths)
+    {
+        foreach (var path in paths)
+        {
+            var response = await _client.GetAsync(Base + path);
+            Assert.True(expected == response.StatusCode, path);
+        }
+    }
+
     [Fact]
     public async Task BlankSegments_AreBadRequests()
     {
-        foreach (var path in new[]
-        {
+        await AssertStatus(HttpStatusCode.BadRequest,
             "depenses/ministere2023-2024/%20", "nombres/ministere%20", "depenses/total/%20", "ministeres/%20",
             "depenses/total/article/%20", "depenses/periode/allocation/%20", "perspective/article/%20",
-            "projets/departement/%20"
-        })
-        {
-            var response = await _client.GetAsync(Base + path);
-            Assert.True(HttpStatusCode.BadRequest == response.StatusCode, path);
-        }
+            "projets/departement/%20");
     }
 
     [Fact]
     public async Task CodesOfTheWrongLength_AreBadRequests()
     {
-        Assert.Equal(HttpStatusCode.BadRequest, (await _client.GetAsync(Base + "perspective/article/12")).StatusCode);
-        Assert.Equal(HttpStatusCode.BadRequest, (await _client.GetAsync(Base + "projets/departement/001")).StatusCode);
+        await AssertStatus(HttpStatusCode.BadRequest, "perspective/article/12", "projets/departement/001");
     }
 
     [Fact]
     public async Task YearsAndCodesWithoutRows_AreNotFound()
     {
-        foreach (var path in new[]
-        {
+        await AssertStatus(HttpStatusCode.NotFound,
             "depenses/ministere2023-2024/1217", "nombres/ministere1999-2000", "depenses/total/1999-2000",
             "ministeres/1999-2000", "depenses/total/article/1999-2000", "perspective/article/9",
-            "projets/departement/99"
-        })
-        {
-            var response = await _client.GetAsync(Base + path);
-            Assert.True(HttpStatusCode.NotFound == response.StatusCode, path);
-        }
+            "projets/departement/99");
     }
 
     [Fact]
