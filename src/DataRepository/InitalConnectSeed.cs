@@ -20,7 +20,8 @@ namespace MyApi.DataRepository
             var userManager = scope.ServiceProvider.GetRequiredService<UserManager<ApplicationUser>>();
 
             var adminEmail = "admin@system.local";
-            var adminPassword = "Admin@123";
+            // The password is the setting Admin:Password, kept out of the source.
+            var adminPassword = scope.ServiceProvider.GetRequiredService<IConfiguration>()["Admin:Password"]!;
 
             var existingAdmin = await userManager.FindByEmailAsync(adminEmail);
             if (existingAdmin == null)

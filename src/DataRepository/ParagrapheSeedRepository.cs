@@ -45,7 +45,7 @@ namespace MyApi.DataRepository
         {
 
         new Paragraphe {Id = "28", Designation = "DEPENSES POUR CHARGES DE SERVICE PUBLIC", ArticleId = "2"},
-        new Paragraphe {Id = "18", Designation = ";TRAITEMENTS EN NATURE", ArticleId = "1"},
+        new Paragraphe {Id = "18", Designation = "TRAITEMENTS EN NATURE", ArticleId = "1"},
         new Paragraphe {Id = "11", Designation = "REMUNERATIONS PRINCIPALES", ArticleId = "1"},
         new Paragraphe {Id = "12", Designation = "INDEMNITES DE FONCTION", ArticleId = "1"},
         new Paragraphe {Id = "13", Designation = "REMUNERATIONS POUR TRAVAUX EN HEURES SUPPLEMENTAIRES", ArticleId = "1"},

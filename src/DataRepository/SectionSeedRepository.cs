@@ -340,13 +340,13 @@ namespace MyApi.DataRepository
                 // empty. The next call then sees an empty table and tries the whole list again.
                 await _context.SaveChangesAsync();
             }
-            catch (DbUpdateException)
+            catch (DbUpdateException ex)
             {
                 // The DbUpdateException handler has to come before the general Exception handler.
                 // A broader catch placed first would make this one unreachable, and the compiler
                 // rejects that order. This catch handles failures the database reports while
                 // saving, such as key collisions.
-                _logger.LogError("une erreur s'est produite lors de la mise à jour de la table 'Sections'.");
+                _logger.LogError(ex, "une erreur s'est produite lors de la mise à jour de la table 'Sections'.");
 
             }
             catch (Exception ex)

@@ -1,6 +1,8 @@
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using MyApi.Data;
 using MyApi.Models;
 
 namespace MyApi.Tests;
@@ -34,6 +36,25 @@ public class StartTests
         var admin = await users.FindByNameAsync("admin");
         Assert.True(await users.CheckPasswordAsync(admin!, "Admin@123"));
         Assert.Equal(new[] { "Admin" }, await users.GetRolesAsync(admin!));
+    }
+
+    [Fact]
+    public async Task Start_GivesTheAdminThePasswordOfTheSetting()
+    {
+        var connection = ApiFactory.Connection.Replace("myapi_tests", "myapi_tests_admin");
+        using (var db = new AppDbContext(new DbContextOptionsBuilder<AppDbContext>().UseNpgsql(connection).Options))
+        {
+            db.Database.EnsureDeleted();
+        }
+
+        using var host = _factory.WithWebHostBuilder(b => b
+            .UseSetting("ConnectionStrings:DefaultConnection", connection)
+            .UseSetting("Admin:Password", "Autre@456"));
+        using var scope = host.Services.CreateScope();
+        var users = scope.ServiceProvider.GetRequiredService<UserManager<ApplicationUser>>();
+        var admin = await users.FindByNameAsync("admin");
+        Assert.True(await users.CheckPasswordAsync(admin!, "Autre@456"));
+        Assert.False(await users.CheckPasswordAsync(admin!, "Admin@123"));
     }
 
     [Fact]
