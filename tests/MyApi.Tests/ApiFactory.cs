@@ -18,7 +18,12 @@ public class ApiFactory : WebApplicationFactory<Program>
 
     public ApiFactory()
     {
-        var options = new DbContextOptionsBuilder<AppDbContext>().UseNpgsql(Connection).Options;
+        DropDatabase(Connection);
+    }
+
+    public static void DropDatabase(string connection)
+    {
+        var options = new DbContextOptionsBuilder<AppDbContext>().UseNpgsql(connection).Options;
         using var context = new AppDbContext(options);
         context.Database.EnsureDeleted();
     }

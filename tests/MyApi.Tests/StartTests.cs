@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
-using MyApi.Data;
 using MyApi.Models;
 
 namespace MyApi.Tests;
@@ -42,10 +41,7 @@ public class StartTests
     public async Task Start_GivesTheAdminThePasswordOfTheSetting()
     {
         var connection = ApiFactory.Connection.Replace("myapi_tests", "myapi_tests_admin");
-        using (var db = new AppDbContext(new DbContextOptionsBuilder<AppDbContext>().UseNpgsql(connection).Options))
-        {
-            db.Database.EnsureDeleted();
-        }
+        ApiFactory.DropDatabase(connection);
 
         using var host = _factory.WithWebHostBuilder(b => b
             .UseSetting("ConnectionStrings:DefaultConnection", connection)
