@@ -27,9 +27,9 @@ public class PublicController : ControllerBase
 
     [AllowAnonymous]
     [HttpGet("depenses/ministere{anneeFiscale}/{ministereId}")]
-    [ProducesResponseType(typeof(IEnumerable<DepenseMinistereArticleTempDto>), 200)]
-    [ProducesResponseType(typeof(string), 404)]
-    [ProducesResponseType(typeof(string), 400)]
+    [ProducesResponseType(typeof(IEnumerable<DepenseMinistereArticleTempDto>), StatusCodes.Status200OK)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status404NotFound)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status400BadRequest)]
     public async Task<ActionResult<IEnumerable<DepenseMinistereParArticleDto>>> GetDepensesParMinistereAsync(string anneeFiscale, string ministereId)
     {
         // A route segment cannot arrive empty, so this mainly rejects values made only of
@@ -53,9 +53,9 @@ public class PublicController : ControllerBase
 
     [AllowAnonymous]
     [HttpGet("nombres/ministere{anneeFiscale}")]
-    [ProducesResponseType(typeof(TotalMinistereParAnneeFiscaleDto), 200)]
-    [ProducesResponseType(typeof(string), 404)]
-    [ProducesResponseType(typeof(string), 400)]
+    [ProducesResponseType(typeof(TotalMinistereParAnneeFiscaleDto), StatusCodes.Status200OK)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status404NotFound)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status400BadRequest)]
     public async Task<ActionResult<TotalMinistereParAnneeFiscaleDto>> GetTotalMinistereParAnneeFiscaleAsync(string anneeFiscale)
     {
         if (string.IsNullOrWhiteSpace(anneeFiscale))
@@ -76,9 +76,9 @@ public class PublicController : ControllerBase
 
     [AllowAnonymous]
     [HttpGet("depenses/total/{anneeFiscale}")]
-    [ProducesResponseType(typeof(DepenseGlobalAnneeFiscaleDto), 200)]
-    [ProducesResponseType(typeof(string), 404)]
-    [ProducesResponseType(typeof(string), 400)]
+    [ProducesResponseType(typeof(DepenseGlobalAnneeFiscaleDto), StatusCodes.Status200OK)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status404NotFound)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status400BadRequest)]
     public async Task<ActionResult<DepenseGlobalAnneeFiscaleDto>> GetDepenseGlobalAnneeFiscaleAsync(string anneeFiscale)
     {
         if (string.IsNullOrWhiteSpace(anneeFiscale))
@@ -98,8 +98,8 @@ public class PublicController : ControllerBase
 
     [AllowAnonymous]
     [HttpGet("annees-fiscales")]
-    [ProducesResponseType(typeof(IEnumerable<AnneeFiscaleDto>), 200)]
-    [ProducesResponseType(typeof(string), 404)]
+    [ProducesResponseType(typeof(IEnumerable<AnneeFiscaleDto>), StatusCodes.Status200OK)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status404NotFound)]
     public async Task<ActionResult<IEnumerable<AnneeFiscaleDto>>> GetAnneesFiscalesAsync()
     {
         var annees = await _publicRepository.GetAnneesFiscalesAsync();
@@ -113,9 +113,9 @@ public class PublicController : ControllerBase
 
     [AllowAnonymous]
     [HttpGet("ministeres/{anneeFiscale}")]
-    [ProducesResponseType(typeof(IEnumerable<MinistereDto>), 200)]
-    [ProducesResponseType(typeof(string), 404)]
-    [ProducesResponseType(typeof(string), 400)]
+    [ProducesResponseType(typeof(IEnumerable<MinistereDto>), StatusCodes.Status200OK)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status404NotFound)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status400BadRequest)]
     public async Task<ActionResult<IEnumerable<MinistereDto>>> GetMinisteresAsync(string anneeFiscale)
     {
         if (string.IsNullOrWhiteSpace(anneeFiscale))
@@ -133,9 +133,9 @@ public class PublicController : ControllerBase
 
     [AllowAnonymous]
     [HttpGet("depenses/total/article/{anneeFiscale}")]
-    [ProducesResponseType(typeof(DepenseParArticleDto), 200)]
-    [ProducesResponseType(typeof(string), 404)]
-    [ProducesResponseType(typeof(string), 400)]
+    [ProducesResponseType(typeof(DepenseParArticleDto), StatusCodes.Status200OK)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status404NotFound)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status400BadRequest)]
     public async Task<ActionResult<IEnumerable<DepenseParArticleDto>>> GetDepenseTotalParArticleAsync(string anneeFiscale)
     {
         if (string.IsNullOrWhiteSpace(anneeFiscale))
@@ -154,9 +154,9 @@ public class PublicController : ControllerBase
 
     [AllowAnonymous]
     [HttpGet("depenses/periode/allocation/{anneeFiscale}")]
-    [ProducesResponseType(typeof(IEnumerable<DepenseParPeriodeAllocartionDto>), 200)]
-    [ProducesResponseType(typeof(string), 404)]
-    [ProducesResponseType(typeof(string), 400)]
+    [ProducesResponseType(typeof(IEnumerable<DepenseParPeriodeAllocartionDto>), StatusCodes.Status200OK)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status404NotFound)]
+    [ProducesResponseType(typeof(string), StatusCodes.Status400BadRequest)]
     public async Task<ActionResult<IEnumerable<DepenseParPeriodeAllocartionDto>>> GetDepenseParPeriodeAllocation(string anneeFiscale)
     {
         if (string.IsNullOrWhiteSpace(anneeFiscale))
@@ -180,8 +180,8 @@ public class PublicController : ControllerBase
      /// on the policy set outside this controller.
      /// </summary>
      [HttpGet("perspective/annee/global")]
-     [ProducesResponseType(typeof(PerspectiveBudgetTotalParAnneeDto), 200)]
-     [ProducesResponseType(typeof(string), 404)]
+     [ProducesResponseType(typeof(PerspectiveBudgetTotalParAnneeDto), StatusCodes.Status200OK)]
+     [ProducesResponseType(typeof(string), StatusCodes.Status404NotFound)]
     public async Task<ActionResult<PerspectiveBudgetTotalParAnneeDto>> PerspectiveBudgetTotalParAnnee()
  {
      // The year-by-year projection takes no fiscal year, so there is nothing to validate before
@@ -194,9 +194,9 @@ public class PublicController : ControllerBase
  }
 
     [HttpGet("perspective/article/{articleId}")]
-     [ProducesResponseType(typeof(PerspectiveBudgetArticleDto), 200)]
-     [ProducesResponseType(typeof(string), 400)]
-     [ProducesResponseType(typeof(string), 404)]
+     [ProducesResponseType(typeof(PerspectiveBudgetArticleDto), StatusCodes.Status200OK)]
+     [ProducesResponseType(typeof(string), StatusCodes.Status400BadRequest)]
+     [ProducesResponseType(typeof(string), StatusCodes.Status404NotFound)]
      public async Task<ActionResult<PerspectiveBudgetArticleDto>> PerspectiveBudgetTotalParArticle(string articleId)
      {
          if(string.IsNullOrWhiteSpace(articleId))
