@@ -21,7 +21,7 @@ namespace MyApi.DataRepository
 
         public async Task<IEnumerable<AnneeFiscaleDto>> GetAnneesFiscalesAsync()
         {
-            // ✅ Une SEULE valeur en mémoire — passée à EF Core comme parameter SQL
+            // Une SEULE valeur en mémoire — passée à EF Core comme parameter SQL
             // La requête SQL est toujours la même, EF Core paramètre automatiquement
             var anneeFiscaleEncours = AnneeFiscaleHelper.GetAnneeFiscaleEnCours();
 
@@ -170,7 +170,7 @@ namespace MyApi.DataRepository
            public async Task<IEnumerable<DepenseParArticleDto>> GetDepenseTotalParArticleAsync(string anneeFiscale)
            {     
 
-            var rsts = await _context.Depenses
+            var result = await _context.Depenses
                     .Where(d => d.AnneeFiscale == anneeFiscale)
                     .Select(d => new
                     {
@@ -192,7 +192,7 @@ namespace MyApi.DataRepository
                 .OrderBy(x => x.ArticleId)
                 .ToListAsync();
 
-            return rsts;
+            return result;
            
         }
 
@@ -266,16 +266,13 @@ namespace MyApi.DataRepository
            { 
             //Le nombre total de ministère par année fiscale
 
-            var stest = await _context.Depenses
+            var totalMinistere = await _context.Depenses
                     .Where(d => d.AnneeFiscale == anneeFiscale )
                     .Select(d => d.MinistereId)
                     .Distinct()
                     .CountAsync();
 
-                    TotalMinistereParAnneeFiscaleDto rsts=new TotalMinistereParAnneeFiscaleDto();
-                    rsts.TotalMinistere=stest;
-
-                    return rsts;
+                    return new TotalMinistereParAnneeFiscaleDto { TotalMinistere = totalMinistere };
             }
 
     /// <summary>
