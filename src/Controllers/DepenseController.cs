@@ -210,16 +210,16 @@ namespace MyApi.Controllers
                 return BadRequest("La section doit avoir 7 caractères.");
             }
 
-            PerspectiveBudgetSectionDto? depMinist =
+            PerspectiveBudgetSectionDto? result =
                 await _depenseRepository.GetPerspectiveBudgetSectionAsync(sectionId: sectionId);
 
 
-            if (depMinist == null)
+            if (result == null)
             {
                 return NotFound("Aucune donnée trouvée pour cette section " + sectionId + ".");
             }
 
-            return Ok(depMinist);
+            return Ok(result);
         }
     }
 }
